@@ -1,0 +1,22 @@
+namespace Renlanex
+{
+	/// <summary>
+	/// Display name and ID pair. ToString gives the name for list controls.
+	/// </summary>
+	public class CRecKaufArt
+	{
+		public string Bezeichnung;
+		public string ID;
+
+		public override string ToString()
+		{
+			return Bezeichnung;
+		}
+
+		public CRecKaufArt(string iBezeichnung, string iID)
+		{
+			Bezeichnung	= iBezeichnung;
+			ID			= iID;
+		}
+	}
+}
