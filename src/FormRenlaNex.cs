@@ -87,8 +87,11 @@ namespace Renlanex
 		public FormRenlaNex()
 		{
 			InitializeComponent();
+			// The buttons are 20 pixels high, and under Mono their text shows only in a font of 7
+			// points or less.
+			this.Font=new Font(this.Font.FontFamily,7F);
 			// The message panel shares the same bitmap instance as the waiting panel.
-			pctrbxBitteWarten.Image=new Bitmap(PPCStuff.ExecutableDirectory+"\\pirat2.bmp");
+			pctrbxBitteWarten.Image=new Bitmap(System.IO.Path.Combine(PPCStuff.ExecutableDirectory,"pirat2.bmp"));
 			pctrbxMeldung.Image=pctrbxBitteWarten.Image;
 			ReInitializeAll();
 		}
@@ -820,7 +823,7 @@ namespace Renlanex
 
 		private void RegionenUpdate()
 		{
-			string [] Regionen;
+			ArrayList Regionen;
 			cmbxRegion.Items.Clear();
 			// The regions depend on the selected marketplace's ID, so a marketplace must be
 			// selected before this runs. The file must yield at least one region for SelectedIndex
