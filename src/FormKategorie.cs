@@ -19,6 +19,10 @@ namespace Renlanex
 
 		private CRecAuktionsHaus _AktAuktionsHaus;
 
+		// Under Mono the tree forgets its SelectedNode when the dialog closes, so the node chosen
+		// last is kept here.
+		private TreeNode _AuswahlKnoten;
+
 		public FormKategorie()
 		{
 
@@ -79,6 +83,7 @@ namespace Renlanex
 			try
 			{	// Gibts irgendwelche Unterknoten?
 				TreeNode aktTreeNode = trvwKategorie.SelectedNode;
+				_AuswahlKnoten = aktTreeNode;
 				// A node that already has children is not read again, so each branch is loaded
 				// from file at most once.
 				if (aktTreeNode.Nodes.Count == 0)
@@ -197,7 +202,7 @@ namespace Renlanex
 	
 			// Den Text im selektierten Knoten zurückliefern!
 	
-			return trvwKategorie.SelectedNode.Text;
+			return AuswahlKnoten.Text;
 		}
 
 		private void FormKategorie_GotFocus(object sender, System.EventArgs e)
@@ -225,13 +230,21 @@ namespace Renlanex
 			}
 		}
 
+		/// <summary>
+		/// The node chosen last, or null when nothing is chosen or the tree was cleared since.
+		/// </summary>
+		private TreeNode AuswahlKnoten
+		{
+			get { return ((_AuswahlKnoten == null || _AuswahlKnoten.TreeView == null)? null : _AuswahlKnoten); }
+		}
+
 		public string AktKategorie
 		{
 			get
 			{
 				// Only the part of the tag before the first '|' is returned. With no selection the
 				// result is an empty string.
-				return (trvwKategorie.SelectedNode == null? "" : trvwKategorie.SelectedNode.Tag.ToString().Split( '|')[0]);
+				return (AuswahlKnoten == null? "" : AuswahlKnoten.Tag.ToString().Split( '|')[0]);
 			}
 		}
 
