@@ -46,9 +46,9 @@ namespace Renlanex.Tests
 
 		public static T Feld<T>(object iObjekt, string iName)
 		{
-			Type t = iObjekt.GetType();
+			Type t = (iObjekt as Type) ?? iObjekt.GetType();
 			PropertyInfo p = t.GetProperty(iName, Alle);
-			return (T)(p != null ? p.GetValue(iObjekt) : t.GetField(iName, Alle).GetValue(iObjekt));
+			return (T)(p != null ? p.GetValue(iObjekt, null) : t.GetField(iName, Alle).GetValue(iObjekt));
 		}
 
 		public static void Klicken(Form iForm, string iButton)
