@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text;
 using System.Diagnostics;
 
 namespace Renlanex
@@ -43,21 +42,11 @@ namespace Renlanex
 			}
 
 			/// <summary>
-			/// Reads "key|value" lines.
+			/// Reads "key|value" lines, as the settings are read.
 			/// </summary>
 			public void LoadFromFile(string iFileName)
 			{
-				using(StreamReader objStreamReader = new StreamReader(iFileName, Encoding.Default))
-				{
-					string str;
-
-					while( (str = objStreamReader.ReadLine()) != null )
-					{
-						string[] szTemp = str.Split('|');
-
-						this[szTemp[0]] = szTemp[1];
-					}
-				}
+				Add(CEinstellungen.CEinstellungsReader.FileToArray(iFileName));
 			}
 		}
 		#endregion	StringList

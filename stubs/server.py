@@ -55,7 +55,7 @@ def auktionssuche(artikel, werte, basis, haus):
     """Status slot, then one record per matching item, all separated by '|||'."""
     anfrage = werte.get("query", "")
     praefix = "*" in anfrage
-    gesucht = [w for w in woerter(anfrage.replace("*", " ").replace("+", " "))]
+    gesucht = woerter(anfrage.replace("*", " ").replace("+", " "))
     nicht = woerter(werte.get("querynot", "").replace("+", " "))
     pmin, pmax = ganzzahl(werte, "prmin"), ganzzahl(werte, "prmax")
     kategorie = werte.get("category", "")
