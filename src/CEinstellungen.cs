@@ -30,8 +30,7 @@ namespace Renlanex
 		}
 
 		/// <summary>
-		/// A missing or non-numeric value gives 0, and that 0 is passed as-is to the web request
-		/// timeouts.
+		/// A missing or non-numeric value gives 100000 ms, the web request's own default timeout.
 		/// </summary>
 		public static int TimeOutInternetRequest 
 		{ 
@@ -43,7 +42,7 @@ namespace Renlanex
 				}
 				catch
 				{
-					return 0; 
+					return 100000; 
 				}
 			}
 		}

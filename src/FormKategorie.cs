@@ -197,12 +197,12 @@ namespace Renlanex
 				trvwKategorie.Nodes[0].Expand();
 			}
 			// The text of the selected node is returned after the dialog closes. If nothing was
-			// selected, SelectedNode is null.
+			// selected, the text of "all categories" is returned, as AktKategorie then gives "".
 			this.ShowDialog();
 	
 			// Den Text im selektierten Knoten zurückliefern!
 	
-			return AuswahlKnoten.Text;
+			return (AuswahlKnoten == null? CLangTexte.GetString("btnAlleKategorien") : AuswahlKnoten.Text);
 		}
 
 		private void FormKategorie_GotFocus(object sender, System.EventArgs e)

@@ -112,10 +112,9 @@ namespace Renlanex
 			this.dtclmnAngebotVom.ReadOnly = true;
 			this.dtclmnAngebotVom.DefaultValue = "";
 
-			// The header text comes from the "clArtikelNr" key even though the column is SHOP.
 			this.dtclmnShop = new System.Data.DataColumn();
 			this.dtclmnShop.AllowDBNull = true;
-			this.dtclmnShop.Caption = CLangTexte.GetString("clArtikelNr");
+			this.dtclmnShop.Caption = CLangTexte.GetString("clShop");
 			this.dtclmnShop.ColumnName = "SHOP";
 			this.dtclmnShop.DataType = typeof(string);
 			this.dtclmnShop.ReadOnly = true;
@@ -191,7 +190,7 @@ namespace Renlanex
 			// dtgrdtxbxclmnShop
 			//
 			this.dtgrdtxbxclmnShop = new System.Windows.Forms.DataGridTextBoxColumn();
-			this.dtgrdtxbxclmnShop.HeaderText = CLangTexte.GetString("clArtikelNr");
+			this.dtgrdtxbxclmnShop.HeaderText = CLangTexte.GetString("clShop");
 			this.dtgrdtxbxclmnShop.MappingName = "SHOP";
 			this.dtgrdtxbxclmnShop.Width = 50;
 

@@ -650,15 +650,15 @@ namespace Renlanex
 			
 			//GetParam
 			sParam=Param1;
-			sValue=txtbxSuchwort.Text.Trim(); 
-			// An exact search joins the words with "+", otherwise with "*+", e.g. "rotes auto"
-			// becomes "rotes*+auto".
-			if (chckbxGenauesWortSuchen.Checked) sValue=sValue.Replace(" ","+");
-			else sValue=sValue.Replace(" ","*+");
+			sValue=Uri.EscapeDataString(txtbxSuchwort.Text.Trim()); 
+			// The words are URL-encoded. An exact search joins them with "+", otherwise with "*+",
+			// e.g. "rotes auto" becomes "rotes*+auto".
+			if (chckbxGenauesWortSuchen.Checked) sValue=sValue.Replace("%20","+");
+			else sValue=sValue.Replace("%20","*+");
 			sUrl=sUrl+sParam+sValue+"&";
 			//GetParam
 			sParam=Param2;
-			sValue=txtbxSucheNicht.Text.Trim(); sValue=sValue.Replace(" ","+");
+			sValue=Uri.EscapeDataString(txtbxSucheNicht.Text.Trim()); sValue=sValue.Replace("%20","+");
 			sUrl=sUrl+sParam+sValue+"&";
 			//GetParam
 			sParam=Param3;
@@ -846,6 +846,7 @@ namespace Renlanex
 			string Param1="suche=";
 			string Param2="&min=";
 			string Param3="&max=";
+			string Param4="&land=";
 			string sParam="";
 			string sValue="";
 			System.Net.HttpWebRequest WebRequest;
@@ -861,7 +862,7 @@ namespace Renlanex
 			sUrl=CEinstellungen.SuchanfrageOnline;
 			//GetParam
 			sParam=Param1;
-			sValue=txtbxPVSuchwort.Text.Trim(); sValue=sValue.Replace(" ","+");
+			sValue=Uri.EscapeDataString(txtbxPVSuchwort.Text.Trim()); sValue=sValue.Replace("%20","+");
 			sUrl=sUrl+sParam+sValue;
 			//GetParam
 			sParam=Param2;
@@ -870,6 +871,10 @@ namespace Renlanex
 			//GetParam
 			sParam=Param3;
 			sValue=txtbxPVPreisMax.Text.Trim();
+			sUrl=sUrl+sParam+sValue;
+			//GetParam
+			sParam=Param4;
+			sValue=((CRecCountry)cmbxPVLand.SelectedItem).ID;
 			sUrl=sUrl+sParam+sValue;
 
 			WebRequest=(System.Net.HttpWebRequest)System.Net.WebRequest.Create(sUrl);

@@ -92,12 +92,15 @@ def preisvergleich(angebote, werte, basis):
     """One record per matching offer, separated by '|||', with no status slot."""
     gesucht = woerter(werte.get("suche", "").replace("+", " "))
     pmin, pmax = ganzzahl(werte, "min"), ganzzahl(werte, "max")
+    land = werte.get("land", "")
     datensaetze = []
     for o in angebote:
         text = o["text"].lower()
         if not all(w in text for w in gesucht):
             continue
         if (pmin is not None and o["preis"] < pmin) or (pmax is not None and o["preis"] > pmax):
+            continue
+        if land and land != o["land"]:
             continue
         datensaetze.append("|".join([
             o["text"], euro(o["preis"]), euro(o["versand"]), o["vom"], o["shop"],

@@ -44,10 +44,13 @@ namespace Renlanex.Tests
 		}
 
 		[Fact]
-		public void Kategorie_AusDemBaumWirdMitDerNaechstenSucheGesendet()
+		public void Kategorie_AusDemBaumWirdMitDerNaechstenSucheGesendet_OhneAuswahlAlle()
 		{
 			MitHauptform(frm =>
 			{
+				KlickenMitDialog(frm, "btnKategorie", "frmKategorie", dlg => { });
+				Assert.False(Feld<Panel>(frm, "pnlMeldung").Visible);
+				Assert.Equal("Alle Kategorien", Feld<Button>(frm, "btnKategorie").Text);
 				KlickenMitDialog(frm, "btnKategorie", "frmKategorie", dlg =>
 				{
 					TreeView baum = Feld<TreeView>(dlg, "trvwKategorie");
@@ -79,7 +82,7 @@ namespace Renlanex.Tests
 		}
 
 		[Fact]
-		public void Preisvergleich_FuelltListeMitEuroPreisUndUmgeschriebenemLink()
+		public void Preisvergleich_FuelltListeDesLandesMitEuroPreisUndUmgeschriebenemLink()
 		{
 			MitHauptform(frm =>
 			{
@@ -95,6 +98,9 @@ namespace Renlanex.Tests
 					Antippen(liste, 0, 1);
 				}));
 				Assert.Equal(new[] { "http://127.0.0.1:8719/showprodukt_pocketpc.asp?id=502" }, Urls);
+				Feld<ComboBox>(frm, "cmbxPVLand").SelectedIndex = 1;
+				KlickenMitDialog(frm, "btnPVSuchenPreisvergleich", "frmPreisvergleichsliste", liste =>
+					Assert.Equal("Notebook IdeaPad 5", Feld<DataTable>(liste, "dtblPreisvergleich").Rows.Cast<DataRow>().Single()["BESCHREIBUNG"]));
 			});
 		}
 
