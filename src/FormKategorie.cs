@@ -98,31 +98,30 @@ namespace Renlanex
 						try
 						{
 							TreeNode aktKnoten = aktTreeNode;
-							string dtynKtgrdtnfo = PPCStuff.ExecutableDirectory + "\\" + AktAuktionsHaus.ID + "\\" + aktKnoten.Tag + ".txt";
+							string strKategorieDatei = PPCStuff.ExecutableDirectory + "\\" + AktAuktionsHaus.ID + "\\" + aktKnoten.Tag + ".txt";
 							// Kategorien fehlen in der Datei?
-							while (!File.Exists(dtynKtgrdtnfo) && (aktKnoten.Parent != null))
+							while (!File.Exists(strKategorieDatei) && (aktKnoten.Parent != null))
 							// Den nächsthöheren Knoten durchsuchen!
 							{
 								aktKnoten = aktKnoten.Parent;
-								dtynKtgrdtnfo = PPCStuff.ExecutableDirectory + "\\" + AktAuktionsHaus.ID + "\\" + aktKnoten.Tag + ".txt";
+								strKategorieDatei = PPCStuff.ExecutableDirectory + "\\" + AktAuktionsHaus.ID + "\\" + aktKnoten.Tag + ".txt";
 							}
 
-							if (File.Exists(dtynKtgrdtnfo))
+							if (File.Exists(strKategorieDatei))
 							{
 								// Übergeordnete Textdatei existiert --> durchlaufen
-								FileInfo dtnfKtgrdtnfo = new FileInfo(dtynKtgrdtnfo);
-								StreamReader txtfldktgrdtnfoInfo = new StreamReader(dtynKtgrdtnfo, Encoding.Default);
+								StreamReader txtflKategorieDatei = new StreamReader(strKategorieDatei, Encoding.Default);
 								try
 								{
 									string txtLine;
-									while ((txtLine = txtfldktgrdtnfoInfo.ReadLine()) != null)
+									while ((txtLine = txtflKategorieDatei.ReadLine()) != null)
 									{
 										string[] txtflds =  txtLine.Split('|');
 										// Lines with three fields hold name, tag and parent tag.
 										// Longer lines carry one leading field first, so every
 										// index shifts by one. For "a|b|c" the name is field 0;
 										// for "x|a|b|c" it is field 1.
-										int offset = ((txtflds.Length == 3) ? 0 : 1);
+										int offset = ((txtflds.Length == FieldCountKnoten) ? 0 : 1);
 										// Erste Textzeile durchlaufen
 										// Den aktuellen Knoten als Parent finden?
 										if (strTag.Equals(txtflds[2 + offset]))
@@ -141,7 +140,7 @@ namespace Renlanex
 								}
 								finally
 								{
-									txtfldktgrdtnfoInfo.Close();
+									txtflKategorieDatei.Close();
 								}
 							}
 							// Aktualisierte Knoten werden angezeigt.
