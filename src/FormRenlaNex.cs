@@ -78,7 +78,7 @@ namespace Renlanex
 
 		internal System.Collections.ArrayList CountryLst;
 
-		internal CRecAuktionsHaus AktAktionsHaus
+		internal CRecAuktionsHaus AktAuktionsHaus
 		{
 			// This is null when no marketplace is selected.
 			get {return ((CRecAuktionsHaus)cmbxMarktPlatz.SelectedItem);}
@@ -106,7 +106,7 @@ namespace Renlanex
 			Step();
 			frmKategorie.trvwKategorie.Nodes.Clear();
 			Step();
-			AuktionsHausLst=CAuktionshausReader.FileToArray(PPCStuff.ExecutableDirectory+"\\auctionators.txt");
+			AuktionsHausLst=CAuktionshausReader.FileToArray(PPCStuff.ExecutableDirectory+"\\"+CDateinamen.Auctionators);
 			cmbxMarktPlatz.Items.Clear();
 			foreach (CRecAuktionsHaus oRec in AuktionsHausLst) cmbxMarktPlatz.Items.Add(oRec);
 			// Setting the index raises cmbxMarktPlatz_SelectedIndexChanged, which passes the
@@ -122,7 +122,7 @@ namespace Renlanex
 			// them.
 			RegionenUpdate();
 			Step();
-			CountryLst=CCountryReader.FileToArray(PPCStuff.ExecutableDirectory+"\\countries.txt");
+			CountryLst=CCountryReader.FileToArray(PPCStuff.ExecutableDirectory+"\\"+CDateinamen.Countries);
 			cmbxPVLand.Items.Clear();
 			foreach (CRecCountry oRec in CountryLst) cmbxPVLand.Items.Add(oRec);
 			// countries.txt must yield at least one entry for index 0 to exist.
@@ -768,7 +768,7 @@ namespace Renlanex
 				WebResponse.Close();
 			}
 			// The list form gets the marketplace before it is shown, because it is shown modally.
-			frmAuktionsListe.AuktionsHaus=AktAktionsHaus;
+			frmAuktionsListe.AuktionsHaus=AktAuktionsHaus;
 			frmAuktionsListe.ShowDialog();
 			this.BringToFront();
 		}
@@ -828,7 +828,7 @@ namespace Renlanex
 			// The regions depend on the selected marketplace's ID, so a marketplace must be
 			// selected before this runs. The file must yield at least one region for SelectedIndex
 			// 0.
-			Regionen=CRegionReader.FileToArray(PPCStuff.ExecutableDirectory+"\\regions.txt",this.AktAktionsHaus.ID);
+			Regionen=CRegionReader.FileToArray(PPCStuff.ExecutableDirectory+"\\"+CDateinamen.Regions,this.AktAuktionsHaus.ID);
 			foreach (string sRegion in Regionen) cmbxRegion.Items.Add(sRegion);
 			cmbxRegion.SelectedIndex=0;
 		}
@@ -836,8 +836,7 @@ namespace Renlanex
 		private string PocketPCProduktLink(string Link)
 		{
 			// Product links are rewritten to the Pocket PC page variant.
-			string sLink=Link.Replace("showprodukt.asp","showprodukt_pocketpc.asp"); 
-			return sLink;
+			return Link.Replace("showprodukt.asp","showprodukt_pocketpc.asp");
 		}
 
 		private void Preisvergleich()
@@ -956,7 +955,7 @@ namespace Renlanex
 
 		private void cmbxMarktPlatz_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			frmKategorie.AktAuktionsHaus=AktAktionsHaus;
+			frmKategorie.AktAuktionsHaus=AktAuktionsHaus;
 			btnKategorie.Text=CLangTexte.GetString("btnAlleKategorien");
 			this.RegionenUpdate();
 		}

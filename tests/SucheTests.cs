@@ -118,7 +118,7 @@ namespace Renlanex.Tests
 				Assert.True(Feld<TabControl>(frm, "tbcntrlSuche").Visible);
 
 				Feld<TextBox>(frm, "txtbxPreisMin").Text = "";
-				Feld<CRecAuktionsHaus>(frm, "AktAktionsHaus").URLSuchanfrage = "http://127.0.0.1:1/suche?";
+				Feld<CRecAuktionsHaus>(frm, "AktAuktionsHaus").URLSuchanfrage = "http://127.0.0.1:1/suche?";
 				Klicken(frm, "btnSuchenAuktion");
 				Assert.StartsWith("Auktionssuche abgebrochen wegen Webabfrage nicht möglich (", Feld<TextBox>(frm, "txtbxMeldung").Text);
 				Assert.False(Feld<TabControl>(frm, "tbcntrlSuche").Visible);
