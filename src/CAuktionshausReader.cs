@@ -71,9 +71,9 @@ namespace Renlanex
 							if (str.StartsWith("END")) 
 								break;
 
-							string[] szTemp1 = str.Split('|');
+							string[] szTemp = str.Split('|');
 
-							ar.Add(new CRecAuktionsHaus(szTemp1[0], szTemp1[1], szTemp1[2], szTemp1[3], szTemp1[4], szTemp1[5], szTemp1[6]));
+							ar.Add(new CRecAuktionsHaus(szTemp[0], szTemp[1], szTemp[2], szTemp[3], szTemp[4], szTemp[5], szTemp[6]));
 						}
 					}
 				}

@@ -1,5 +1,3 @@
-using CRenlanexMNG=Renlanex;
-
 namespace Renlanex
 {
 	/// <summary>
@@ -12,12 +10,12 @@ namespace Renlanex
 		/// <summary>
 		/// Texts are loaded once from langtexte.txt, the first time any text is requested.
 		/// </summary>
-		private static CRenlanexMNG.PPCStuff.StringList FSL;
+		private static PPCStuff.StringList FSL;
 		#endregion
 		static CLangTexte()
 		{
-			FSL = new CRenlanexMNG.PPCStuff.StringList();
-			FSL.LoadFromFile(CRenlanexMNG.PPCStuff.ExecutableDirectory + @"\" + CDateinamen.Langtexte);
+			FSL = new PPCStuff.StringList();
+			FSL.LoadFromFile(PPCStuff.ExecutableDirectory + @"\" + CDateinamen.Langtexte);
 		}
 
 		public static string GetString(string iName)

@@ -229,7 +229,7 @@ namespace Renlanex
 			this.dtgrdPreisvergleichsliste.TableStyles.Add(this.dtgrdstylPreisvergleichsliste);
 			this.dtgrdPreisvergleichsliste.DataSource = this.dtblPreisvergleich;
 		}
-		#region Protected Members}
+		#region Protected Members
 		protected override void Dispose( bool disposing )
 		{
 			base.Dispose( disposing );
